@@ -56,11 +56,7 @@ static class Program {
 			break;
 		case "wait":
 			if (Usage(w, 2, "wait SECONDS") && Number(w[1], out x)) {
-				if (x < 0) {
-					Console.WriteLine("bad number: " + w[1] + " (seconds cannot be negative)");
-				} else {
-					Player.Run(x);
-				}
+				Player.Run(x);
 			}
 			break;
 		case "show":
@@ -202,11 +198,7 @@ static class Program {
 	}
 
 	static string RendererState(Renderer r) {
-		string state = " order " + r.sortingOrder.ToString(Inv);
-		if (r.material != null) {
-			state += " material " + F(r.material.color.a);
-		}
-		return state;
+		return " order " + r.sortingOrder.ToString(Inv) + " material " + F(r.material.color.a);
 	}
 
 	/// <summary>

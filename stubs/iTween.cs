@@ -17,6 +17,8 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	float elapsed, delay, duration;
 	bool begun;
+	EaseType ease;
+	LoopType loop;
 	Vector3 from, to;
 
 	public static Hashtable Hash(params object[] args)
@@ -42,6 +44,8 @@ public class iTween : MonoBehaviour
 		tween.kind = kind;
 		tween.args = args;
 		tween.delay = tween.Number("delay", 0);
+		tween.ease = tween.Choice("easetype", EaseType.linear);
+		tween.loop = tween.Choice("looptype", LoopType.none);
 	}
 
 	float Number(string key, float otherwise)
@@ -102,7 +106,6 @@ public class iTween : MonoBehaviour
 			Begin();
 		}
 		float run = elapsed - delay;
-		var loop = Choice("looptype", LoopType.none);
 		if (loop == LoopType.none && run >= duration || duration <= 0) {
 			Apply(to);
 			Destroy(this);
@@ -112,7 +115,7 @@ public class iTween : MonoBehaviour
 		}
 		float cycles = run / duration, part = cycles - (float)Math.Floor(cycles);
 		if (loop == LoopType.pingPong && ((int)Math.Floor(cycles)) % 2 == 1) part = 1 - part;
-		float eased = Ease(Choice("easetype", EaseType.linear), part);
+		float eased = Ease(ease, part);
 		Apply(from + (to - from) * eased);
 	}
 
