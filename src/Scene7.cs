@@ -35,7 +35,7 @@ public class Scene7 : MonoBehaviour {
 		for (int i = 1; i <= 3; i++) {
 			GameObject.Find ("Tyre" + i).transform.Rotate (new Vector3(0, 0, 0));
 			// Tyres spin while the truck drives in and are stopped in BowlM when it arrives.
-			iTween.RotateTo (GameObject.Find ("Tyre" + i), iTween.Hash("z", 1080f, "loopType", iTween.LoopType.loop, "speed", 200f, "easeType", iTween.EaseType.linear));
+			iTween.RotateTo (GameObject.Find ("Tyre" + i), iTween.Hash("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 200f, "easeType", iTween.EaseType.linear));
 		}
 		ITween.Moves ("Truck", 3.74724f, -0.31f, 3, 0.5f, iTween.EaseType.linear, "BowlM",  gameObject);
 	}
@@ -72,7 +72,7 @@ public class Scene7 : MonoBehaviour {
 			
 			for (int i = 1; i <= 3; i++) {
 				GameObject.Find ("Tyre" + i).transform.Rotate (new Vector3(0, 0, 0));
-				// Negative angle spins the tyres the other way for the drive out.
+				// Negative angle turns the tyres clockwise, rolling with the truck as it drives right.
 				iTween.RotateTo (GameObject.Find ("Tyre" + i), iTween.Hash("z", -1080f, "delay", 0.5f, "loopType", iTween.LoopType.loop, "speed", 200f, "easeType", iTween.EaseType.linear));
 			}
 			ITween.Moves ("Truck", 12.9f, -0.31f, 3, 0.5f, iTween.EaseType.linear, "NextBtn",  gameObject);

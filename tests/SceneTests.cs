@@ -152,7 +152,10 @@ public class Scene7Tests {
 	[Fact]
 	public void ThreeBowlsOntoTheTruckThenItLeaves() {
 		Load(7);
-		Wait(6);
+		Wait(1);
+		// The truck drives right, so its tyres turn clockwise (negative z), as on the drive out.
+		Assert.True(Find("Tyre1").transform.localEulerAngles.z < 0);
+		Wait(5);
 		for (int i = 1; i <= 3; i++) {
 			Drag("Bowl" + i, 3.7f, -0.3f);
 			Wait(3.5f);
