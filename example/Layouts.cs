@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Builds each scene's objects in code, as the engine would load them from the scene file (see
-/// DESIGN.md, "Scene layouts"). Objects with no listed position sit at (0, 0).
+/// Builds each scene's objects in code, as the engine would load them from the scene file.
+/// Objects given no position sit at (0, 0).
 /// </summary>
 public static class Layouts {
 	static readonly Type Sr = typeof(SpriteRenderer);

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The host: `dotnet run --project example -- N` builds scene N, then runs one command a line from
-/// standard input until it ends (see DESIGN.md, "example/: the start").
+/// standard input until it ends (see README.md, "Start").
 /// </summary>
 static class Program {
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
