@@ -107,7 +107,7 @@ public class Drag : MonoBehaviour {
 									gameObject.transform.localPosition = new Vector3(-3.73f,0.38f,-1);
 								}
 								GameObject.Find("Scene1").GetComponent<Scene1>().FlourFirstWork();
-								// The flag is cleared after FirstFlourWork runs, so that call
+								// The flag is cleared after FlourFirstWork runs, so that call
 								// still sees the step as open.
 								GameManager.Instance.SecondFlour1 = false;
 							}}}}}}
