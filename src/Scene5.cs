@@ -203,7 +203,7 @@ public class Scene5 : MonoBehaviour {
 		GameObject.Find ("Lights").GetComponent<tk2dSpriteAnimator> ().Play ();
 		while(Times <= 7.8f) {
 			Times += Time.deltaTime;
-			GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = "" + Times.ToString("F2");
+			GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = Times.ToString("F2");
 			// A tiny wait effectively resumes once per frame; Time.deltaTime keeps the count
 			// correct.
 			yield return new WaitForSeconds (0.001f);
@@ -211,7 +211,7 @@ public class Scene5 : MonoBehaviour {
 		// Clamped so the display ends exactly at 7.80 rather than the first value past it.
 		Times = 7.8f;
 		GameObject.Find ("Lights").GetComponent<tk2dSpriteAnimator> ().Stop ();
-		GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = "" + Times.ToString("F2");
+		GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = Times.ToString("F2");
 		GameObject.Find ("MachineCone2").GetComponent<SpriteRenderer> ().sprite = ConeBreak;
 		ITween.Moves ("MachinePress", 7.51f, 2.34f, 2, 0.1f, iTween.EaseType.linear, "ConeAl", gameObject);
 	}
@@ -285,12 +285,12 @@ public class Scene5 : MonoBehaviour {
 		GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().color = new Color (1, 1, 1, 1);
 		while(Times <= 7.8f) {
 			Times += Time.deltaTime;
-			GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = "" + Times.ToString("F2");
+			GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = Times.ToString("F2");
 			yield return new WaitForSeconds (0.001f);
 		}
 		Times = 7.8f;
 		GameObject.Find ("Lights").GetComponent<tk2dSpriteAnimator> ().Stop ();
-		GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = "" + Times.ToString("F2");
+		GameObject.Find ("Timer").GetComponent<tk2dTextMesh> ().text = Times.ToString("F2");
 		ITween.Moves ("MachinePress", 7.51f, 2.34f, 2, 0.1f, iTween.EaseType.linear, "ConeBoxM", gameObject);
 	}
 
